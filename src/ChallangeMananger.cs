@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ChallangeMananger : MonoBehaviour
+{
+    public GameObject messageGoldLack;
+
+    public void MessageGoldLackOn()
+    {
+        messageGoldLack.SetActive(true);
+    }
+}
